@@ -1,0 +1,12 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="test.aspx.cs" Inherits="Wating.test" %>
+
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server">
+    <title>test</title>
+</head>
+<body>
+    <form id="form1" runat="server">
+    </form>
+</body>
+</html>
