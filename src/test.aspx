@@ -2,9 +2,7 @@
 
 <!DOCTYPE html>
 <html>
-<head id="Head1" runat="server">
-    <title>test</title>
-</head>
+<head id="Head1" runat="server"></head>
 <body>
     <form id="form1" runat="server">
     </form>

@@ -2,9 +2,7 @@
 
 <!DOCTYPE html>
 <html>
-<head id="Head1" runat="server">
-    <title>test2</title>
-</head>
+<head id="Head1" runat="server"></head>
 <body>
     <form id="form1" runat="server">
         <asp:Button ID="Button1" runat="server" Text="Button" OnClick="Button1_Click1" />
